@@ -104,13 +104,15 @@ public class DamageTests : GameTest
 	[Fact]
 	public void MinesAndBulletsTakeHealthUntilAMineFailsTheLevel ()
 	{
-		Play ("run 0.02", "hit Mine mine");
+		Play ("platform Android", "run 0.02", "hit Mine mine");
 		AssertStatus ("sound=BLASTSOUND", "health=4 ", "state=GAMEPLAY");
 		Play ("hit Bullet Bullet");
 		AssertStatus ("anim=IsHit ", "health=3 ");
 		float bloodX = GameObject.Find ("BloodSplat(Clone)").transform.position.x;
 		Assert.Contains (bloodX, new[] { -1f, 0f, 1f });
-		Play ("run 0.5");
+		Play ("run 0.48");
+		AssertStatus ("anim=IsHit+IsIdle ");
+		Play ("run 0.02");
 		AssertStatus ("anim=IsIdle ");
 		Play ("hit OilDrum");
 		Assert.Equal (2, Logged ("play: BLASTSOUND"));

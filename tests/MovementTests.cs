@@ -9,9 +9,10 @@ public class ControlTests : GameTest
 		Constants.checkJoyStick = false;
 		Play ("platform Android", "touch 100 150", "run 1");
 		AssertStatus ("pos=(0.00,0.00,4.90) rotY=0.00", "anim=IsRun ", "sound=RUNSOUND", "stick=hidden");
-		Play ("touch 150 50", "run 1");
-		AssertStatus ("rotY=24.50", "anim=IsWalkBack ");
-		Assert.True (scene.player.transform.position.z < 5);
+		Play ("touch 100 50", "run 1");
+		AssertStatus ("pos=(0.00,0.00,3.53)", "anim=IsWalkBack ");
+		Play ("touch 150 150", "run 1");
+		AssertStatus ("rotY=24.50", "anim=IsRun ");
 		Play ("release", "run 0.04");
 		AssertStatus ("anim=IsIdle ", "sound=BGSOUND", "stick=shown");
 		Assert.Equal (1, Logged ("design event: Tutorial::Lvl1::MoveForFirstTime"));
@@ -82,7 +83,9 @@ public class AnimationEventTests : GameTest
 		Play ("run 0.02", "hit Dustbin", "call Jump", "trigger Plane001");
 		Assert.True (scene.player.rigidbody.useGravity);
 		AssertStatus ("sound=NONE");
-		Play ("run 2");
+		Play ("run 1.98");
+		Assert.True (scene.player.rigidbody.useGravity);
+		Play ("run 0.02");
 		Assert.False (scene.player.rigidbody.useGravity);
 		Play ("call ApplyForce");
 		AssertStatus ("vel=(0.00,10.75,5.50)");
