@@ -11,7 +11,7 @@ public class SingeltonBase<T> : MonoBehaviour where T : MonoBehaviour
 				instance = FindObjectOfType<T> ();
 			}
 			if (instance == null) {
-				instance = new GameObject (typeof(T).Name).AddComponent<T> ();
+				instance = new GameObject (typeof (T).Name).AddComponent<T> ();
 			}
 			return instance;
 		}

@@ -40,9 +40,14 @@ namespace UnityEngine
 					}
 				}
 			}
-			foreach (string step in new[] { "Start", "FixedUpdate", "Update" }) {
+			foreach (MonoBehaviour behaviour in behaviours) {
+				if (started.Add (behaviour)) {
+					behaviour.Call ("Start");
+				}
+			}
+			foreach (string step in new[] { "FixedUpdate", "Update" }) {
 				foreach (MonoBehaviour behaviour in behaviours) {
-					if (behaviour != null && (step != "Start" || started.Add (behaviour))) {
+					if (behaviour != null) {
 						behaviour.Call (step);
 					}
 				}
