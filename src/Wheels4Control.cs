@@ -83,7 +83,9 @@ public class Wheels4Control : MonoBehaviour
 		grassPos = GameObject.Find ("GrassEffectPos");
 		alreadyAttackBull = false;
 		
-		SingeltonBase<GAManager>.Instance.LogDesignEvent ("Tutorial::Lvl1::LvlStart");
+		if (UserPrefs.currentLevel == 1 && UserPrefs.currentEpisode == 1) {
+			SingeltonBase<GAManager>.Instance.LogDesignEvent ("Tutorial::Lvl1::LvlStart");
+		}
 		
 		// Analytics number levels across episodes: episode 2 adds 6 and episode 3 adds 12. For
 		// example, episode 2 level 3 is logged as Level9. Any other episode logs nothing.
@@ -181,7 +183,7 @@ public class Wheels4Control : MonoBehaviour
 		// win or loss is decided further down from isLevelFailOrComplete.
 		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () == GameManager.GameState.CAMERAROTATION) {//If Camera is rotating around bike 
 			
-			if (UserPrefs.currentLevel == 1 && UserPrefs.currentEpisode == 1) {
+			if (UserPrefs.currentLevel == 1 && UserPrefs.currentEpisode == 1 && rotate == 0) {
 				SingeltonBase<GAManager>.Instance.LogDesignEvent ("Tutorial::Lvl1::LvlEnd");
 			}
 			
@@ -339,7 +341,7 @@ public class Wheels4Control : MonoBehaviour
 		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () == GameManager.GameState.GAMEPLAY) {//chk state not in constant complete
 			if (collisionInfo.gameObject.tag != "MainBase" &&
 				collisionInfo.gameObject.tag != "SucessPoint" &&
-				collisionInfo.gameObject.tag != "mine" && collisionInfo.gameObject.name == "Cone" && collisionInfo.gameObject.name != "CarFront") {//if other than mainbase and success point
+				collisionInfo.gameObject.tag != "mine" && collisionInfo.gameObject.tag == "Cone" && collisionInfo.gameObject.name != "CarFront") {//if other than mainbase and success point
 				
 				gameEnd ();//go to gameenddision
 				

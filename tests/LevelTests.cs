@@ -7,7 +7,7 @@ public class LevelStartTests : GameTest
 	public void Episode2Level3LogsLevel9AndFillsTheFoodTableWithoutTheTutorialCallOut ()
 	{
 		Play ("level 2 3", "run 2.1");
-		Assert.Equal (1, Logged ("design event: Tutorial::Lvl1::LvlStart"));
+		Assert.Equal (0, Logged ("design event: Tutorial::Lvl1::LvlStart"));
 		Assert.Equal (1, Logged ("design event: LevelStart::Level9"));
 		Assert.Equal (0, Logged ("design event: GamePlay:Tutorial"));
 		AssertStatus ("anim=IsIdle ", "state=GAMEPLAY", "food=9 ");
@@ -17,7 +17,7 @@ public class LevelStartTests : GameTest
 	public void AnEpisodeOutsideOneToThreeLogsNoLevelStart ()
 	{
 		Play ("level 4 1", "run 0.02");
-		Assert.Equal (1, Logged ("design event: Tutorial::Lvl1::LvlStart"));
+		Assert.Equal (0, Logged ("design event: Tutorial::Lvl1::LvlStart"));
 		Assert.DoesNotContain ("LevelStart::", Log);
 	}
 	
@@ -70,6 +70,8 @@ public class SceneryAndTrafficTests : GameTest
 		AssertStatus ("sound=TREEFALLINGSOUND", "coins=20 ", "hud=\"+10 Coins\"");
 		Play ("hit WoodenFence");
 		AssertStatus ("coins=30 ");
+		Play ("hit Cone");
+		AssertStatus ("state=GAMEPLAY", "coins=35 ");
 	}
 	
 	[Fact]
@@ -123,9 +125,9 @@ public class DamageTests : GameTest
 public class LevelEndTests : GameTest
 {
 	[Fact]
-	public void ACrashOnAConeFailsTheLevelWhenAClickSkipsTheSpin ()
+	public void AFailedLevelEndsCrashedWhenAClickSkipsTheSpin ()
 	{
-		Play ("run 0.02", "hit Cone");
+		Play ("run 0.02", "call GameLevelFail");
 		AssertStatus ("state=CAMERAROTATION", "sound=VEHICLECRASHSOUND");
 		Play ("run 1.2");
 		AssertStatus ("anim=IsDeath ", "state=CAMERAROTATION");
@@ -133,7 +135,7 @@ public class LevelEndTests : GameTest
 		Play ("click", "run 0.02");
 		AssertStatus ("state=CRASHED", "sound=LEVELFAILSOUND");
 		Assert.Equal (1, Logged ("design event: LevelFail::Level1"));
-		Assert.True (Logged ("design event: Tutorial::Lvl1::LvlEnd") > 0);
+		Assert.Equal (1, Logged ("design event: Tutorial::Lvl1::LvlEnd"));
 	}
 	
 	[Fact]
