@@ -957,10 +957,9 @@ public class Wheels4Control : MonoBehaviour
 					if (SingeltonBase<GameManager>.Instance.GetSoundState () != GameManager.SoundState.RUNSOUND) {
 						SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.RUNSOUND);
 					}
-					Vector3 move = Vector3.zero;
 					// In whip mode the character moves at a fixed 10 units per second, independent
 					// of input.
-					move = new Vector3 (0, 0, 10.0f * Time.deltaTime);
+					Vector3 move = new Vector3 (0, 0, 10.0f * Time.deltaTime);
 					transform.Translate (move);
 				}
 			} else if (UserPrefs.accelerometerFactor == 1) {
@@ -977,8 +976,7 @@ public class Wheels4Control : MonoBehaviour
 			}
 		} else {
 			if (isAttacked == false && Constants.isWhip) {
-				Vector3 move = Vector3.zero;
-				move = new Vector3 (0, 0, 10.0f * Time.deltaTime);
+				Vector3 move = new Vector3 (0, 0, 10.0f * Time.deltaTime);
 				transform.Translate (move);
 			}
 			wolfTurn ();
@@ -1204,8 +1202,7 @@ public class Wheels4Control : MonoBehaviour
 	
 	void ApplyForce ()
 	{
-		Vector3 jump = Vector3.zero;
-		jump = new Vector3 (0, 10.75f, 5.5f);
+		Vector3 jump = new Vector3 (0, 10.75f, 5.5f);
 		rigidbody.AddRelativeForce (jump, ForceMode.VelocityChange);
 		// Sets a strong constant downward force that stays until something else changes it.
 		GetComponent<ConstantForce> ().force = new Vector3 (0, -100000.0f, 0);
