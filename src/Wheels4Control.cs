@@ -577,7 +577,7 @@ public class Wheels4Control : MonoBehaviour
 		isLevelFailOrComplete = false;
 		isLevelFinished = true;
 		// Recentres the camera pivot so the spin orbits the character.
-		emptyBody.transform.localPosition = new Vector3 (0, 0, 0);
+		emptyBody.transform.localPosition = Vector3.zero;
 		
 		GetComponent<Animator> ().SetBool ("IsDeath", true);
 		GetComponent<Animator> ().SetBool ("IsIdle", false);
@@ -616,7 +616,7 @@ public class Wheels4Control : MonoBehaviour
 			// IsGameOver is cleared after 4.9 s so the animator can leave the end pose during the
 			// spin.
 			Invoke ("backToIdle", 4.9f);
-			emptyBody.transform.localPosition = new Vector3 (0, 0, 0);
+			emptyBody.transform.localPosition = Vector3.zero;
 			
 			isLevelFailOrComplete = true;//identify that level is complete
 			isLevelFinished = true;
