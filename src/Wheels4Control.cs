@@ -27,7 +27,7 @@ public class Wheels4Control : MonoBehaviour
 	
 	#region BloodVariables
 	public Transform [] bloodSplatPos;
-	private GameObject bloodSlats;
+	private GameObject bloodSplat;
 	private GameObject bloodCrush;
 	#endregion BloodVariables
 	
@@ -123,7 +123,7 @@ public class Wheels4Control : MonoBehaviour
 		frontTurn = true;
 		
 		//BloodSplat
-		bloodSlats = (GameObject)Resources.Load ("BloodSplat");
+		bloodSplat = (GameObject)Resources.Load ("BloodSplat");
 		motor = 0;
 		emptyBody = GameObject.Find ("EmptyBody");
 		
@@ -1216,7 +1216,7 @@ public class Wheels4Control : MonoBehaviour
 		if (UserPrefs.currentVehicle <= 1) {
 			// Random.Range with int bounds excludes the upper bound, so the index is 0, 1 or 2.
 			// bloodSplatPos needs at least 3 entries.
-			Instantiate (bloodSlats, bloodSplatPos [UnityEngine.Random.Range (0, 3)].position, Quaternion.identity);
+			Instantiate (bloodSplat, bloodSplatPos [UnityEngine.Random.Range (0, 3)].position, Quaternion.identity);
 		}
 	}
 	
